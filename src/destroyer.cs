@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class destroyer : MonoBehaviour {
+
+	void OnCollisionEnter(Collision other)
+	{
+		// This matches the object's name, not its tag, so only an object named exactly "player"
+		// removes this one.
+		if(other.gameObject.name=="player")
+	{
+		Destroy(this.gameObject);
+	}
+	}
+}

@@ -1,0 +1,83 @@
+using UnityEngine;
+
+/// <summary>
+/// Same behaviour as shipcontrollevel10, except that the ship is removed 1.5 s after the tenth hit.
+/// </summary>
+public class shipcontrollevel11 : MonoBehaviour {
+	public Transform point1;
+ 	public static float distance1;
+	public GameObject player;
+	public float firstshoot;
+	/// <summary>
+	/// Static and shared by all ships of this type. shipshoootlevel11 reads it.
+	/// </summary>
+	public static bool isfiring;
+	
+	public float speed;
+	public int movepoint;
+	public GameObject Muzzle;
+	public GameObject Muzzle1;
+	public GameObject poin;
+	public bool togglegamescore;
+	public float tim;
+	public GameObject scorer;
+
+	// Use this for initialization
+	void Start () {
+	
+		player = GameObject.Find("Player");
+		firstshoot = 0.0f;
+		speed = 25.0f;
+		movepoint = 1;
+		tim=60.0f;
+		scorer =  GameObject.Find("Score");
+		togglegamescore = true;
+		isfiring = false;
+	
+	}
+	
+	void HitByBullet(){
+		firstshoot ++;
+		
+		Instantiate(Muzzle,poin.transform.position , transform.rotation);
+	}
+	// Update is called once per frame
+	void Update ()
+	{
+		
+		tim = tim- Time.deltaTime;
+		distance1 = Vector3.Distance(transform.position, point1.transform.position); 		
+		 if(tim <= 0){
+			isfiring = true;
+			transform.LookAt(player.transform.position);
+			
+		 }
+		 
+		
+		if (firstshoot >= 1 && firstshoot <=9){
+			
+			isfiring = true;
+			transform.LookAt(player.transform.position);
+		}else if(firstshoot >= 10){
+			
+			isfiring = false;
+			Instantiate(Muzzle1 , poin.transform.position , transform.rotation);
+			gameObject.GetComponent<BoxCollider>().enabled = false;
+			// Muzzle1 keeps spawning every frame until this delay ends.
+			Destroy(gameObject , 1.5f);
+			// togglegamescore adds the 100 points and the kill count only once.
+			if(togglegamescore){
+				scorer.GetComponent<score>().GameScore += 100;
+				scorer.GetComponent<score>().count ++;
+				togglegamescore = false;
+				
+			}
+			
+			
+		}
+		
+		
+		
+	
+	}
+}
