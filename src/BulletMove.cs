@@ -32,7 +32,7 @@ public class BulletMove : MonoBehaviour
 			Debug.Log("sas");
 			Instantiate(blood, transform.position, Quaternion.identity);
 			// Each player hit costs 5 health.
-			GameObject.Find ("PlayerHealthGUI").GetComponent<HealthManager>().ApplyDamage(5);
+			GameObject.Find ("PlayerHealthGUI").GetComponent<HealthManager1>().ApplyDamage(5);
 			Destroy(gameObject);	
 		}
 		

@@ -89,4 +89,9 @@ public class HealthManager1 : MonoBehaviour {
 		// This costs a flat 40 on any level and shows no shot sound; six calls take 227 to -13.
 		health = health-40;
 	}
+	
+	public void ApplyDamage(float damage)
+	{
+		health = health-damage;
+	}
 }

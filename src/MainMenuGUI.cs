@@ -1,4 +1,3 @@
-using RAIN.Core;
 using UnityEngine;
 using System.Diagnostics;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Draws a one-second hit flash when a bullet sets destoryBullet.ishit, and shows a low-health
+/// Draws a one-second hit flash when a bullet sets destoryBullet1.ishit, and shows a low-health
 /// alert for a limited time.
 /// </summary>
 public class PictureHit : MonoBehaviour
@@ -30,7 +30,7 @@ public class PictureHit : MonoBehaviour
 	void Start ()
 	{
 		hit = GameObject.Find("Player");
-		destoryBullet.ishit = false;
+		destoryBullet1.ishit = false;
 		timer = 1;
 		// timed is never reset, so the alert shows for 5 seconds in total per scene load, not once
 		// per drop below 60.
@@ -59,7 +59,7 @@ public class PictureHit : MonoBehaviour
 	
 	void  OnGUI ()
 	{
-		if(destoryBullet.ishit == true)
+		if(destoryBullet1.ishit == true)
 		{
 			// OnGUI can run several times per frame, so the flash can end sooner than one second.
 			timer -= Time.deltaTime;
@@ -67,12 +67,12 @@ public class PictureHit : MonoBehaviour
 			
 			if(timer <= 0)
 			{
-				destoryBullet.ishit = false;
+				destoryBullet1.ishit = false;
 				timer = 1;
 			}
 		}
 		
-		else if(destoryBullet.ishit == false)
+		else if(destoryBullet1.ishit == false)
 		{
 			GUI.Label(hitR1, string.Empty, hitstyle1);
 		}

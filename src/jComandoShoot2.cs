@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Fires along its own forward axis at a speed chosen by range bands, reading jComandoBehavior2's
+/// Fires along its own forward axis at a speed chosen by range bands, reading flamebehaviour2's
 /// shared static state.
 /// </summary>
 public class jComandoShoot2 : MonoBehaviour {
@@ -25,7 +25,7 @@ public class jComandoShoot2 : MonoBehaviour {
 	void Update () {
 		// Bands are 70-85, 60-70, 40-60, 25-40 and 0-25; beyond 85 nothing fires, even though the
 		// enemy is firing up to 90.
-		if (jComandoBehavior2.isfiring && jComandoBehavior2.distance4 > 70 && jComandoBehavior2.distance4 <= 85) {
+		if (flamebehaviour2.isfiring && flamebehaviour2.distance4 > 70 && flamebehaviour2.distance4 <= 85) {
 			speed = 75;
 			timer -= Time.deltaTime;
 			if (timer <= 0) {
@@ -37,7 +37,7 @@ public class jComandoShoot2 : MonoBehaviour {
 			}
 		}
 		
-		if (jComandoBehavior2.distance4 > 60 && jComandoBehavior2.distance4 <= 70 && jComandoBehavior2.isfiring) {
+		if (flamebehaviour2.distance4 > 60 && flamebehaviour2.distance4 <= 70 && flamebehaviour2.isfiring) {
 			speed = 55;
 			timer -= Time.deltaTime;
 			if (timer <= 0) {
@@ -48,7 +48,7 @@ public class jComandoShoot2 : MonoBehaviour {
 			}
 		}
 		// At exactly 40 only this band matches, as the next one uses a strict less-than.
-		if (jComandoBehavior2.distance4 >= 40 && jComandoBehavior2.distance4 <= 60 && jComandoBehavior2.isfiring) {
+		if (flamebehaviour2.distance4 >= 40 && flamebehaviour2.distance4 <= 60 && flamebehaviour2.isfiring) {
 			speed = 48;
 			timer -= Time.deltaTime;
 			if (timer <= 0) {
@@ -58,7 +58,7 @@ public class jComandoShoot2 : MonoBehaviour {
 				timer = 1;
 			}
 		}
-		if (jComandoBehavior2.distance4 > 25 && jComandoBehavior2.distance4 < 40 && jComandoBehavior2.isfiring) {
+		if (flamebehaviour2.distance4 > 25 && flamebehaviour2.distance4 < 40 && flamebehaviour2.isfiring) {
 			speed = 25;
 			timer -= Time.deltaTime;
 			if (timer <= 0) {
@@ -69,7 +69,7 @@ public class jComandoShoot2 : MonoBehaviour {
 			}
 		}
 		// Requires distance above zero, so a distance of exactly 0 never fires.
-		if (jComandoBehavior2.distance4 > 0 && jComandoBehavior2.distance4 <= 25 && jComandoBehavior2.isfiring) {
+		if (flamebehaviour2.distance4 > 0 && flamebehaviour2.distance4 <= 25 && flamebehaviour2.isfiring) {
 			speed = 10;
 			timer -= Time.deltaTime;
 			if (timer <= 0) {
