@@ -125,7 +125,7 @@ public class MainMenuGUI : MonoBehaviour {
 			{
 				if(GUI.Button(SoundOffR,"Sound Off", SoundOff))
 				{
-					audio.mute = true;
+					audio.mute = false;
 					PlayerPrefs.SetInt("Sound", 0);
 					UnityEngine.Debug.Log(PlayerPrefs.GetInt("Sound"));
 				}
@@ -134,7 +134,7 @@ public class MainMenuGUI : MonoBehaviour {
 			{
 				if(GUI.Button(SoundR, "Sound", Sound))
 				{
-					audio.mute = false;
+					audio.mute = true;
 					PlayerPrefs.SetInt("Sound", 1);
 					UnityEngine.Debug.Log(PlayerPrefs.GetInt("Sound"));
 				}
