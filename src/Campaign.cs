@@ -111,6 +111,8 @@ public class Campaign : MonoBehaviour
                 }
 
                 GUI.Label(BriefLabelR, M1Brief, BriefLabel);
+                MissionStatus = "Status: Unlocked";
+                MissionStat.normal.textColor = Color.green;
                 GUI.Label(MissionStatR, MissionStatus, MissionStat);
                 // OnGUI can run several times per frame, so these style assignments repeat on
                 // every pass.
@@ -133,8 +135,8 @@ public class Campaign : MonoBehaviour
                         isLoading = true;
                         GameObject.Find("LoadingScreen").SendMessage("LevelSelected", disc, SendMessageOptions.DontRequireReceiver);
                     }
-                    // MissionStatus and MissionStat are shared by all panels, so missions 2 to 5
-                    // set both text and colour before drawing.
+                    // MissionStatus and MissionStat are shared by all panels, so every mission
+                    // sets both text and colour before drawing.
                     MissionStatus = "Status: Unlocked";
                     MissionStat.normal.textColor = Color.green;
                     GUI.Label(MissionStatR, MissionStatus, MissionStat);
