@@ -97,8 +97,6 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get; }
-
-		public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
 	}
 
 	public class Camera : Behaviour

@@ -18,12 +18,7 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) : this(x, y, 0f)
-		{
-		}
-
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
@@ -110,8 +105,6 @@ namespace UnityEngine
 		public static Quaternion operator *(Quaternion a, Quaternion b) { return From(a.N * b.N); }
 		public static Vector3 operator *(Quaternion q, Vector3 v) { return Vector3.From(SN.Vector3.Transform(v.N, q.N)); }
 
-		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ", " + w.ToString("F1") + ")"; }
-
 		public static Quaternion AngleAxis(float angle, Vector3 axis)
 		{
 			return From(SN.Quaternion.CreateFromAxisAngle(axis.normalized.N, angle * Mathf.Deg2Rad));
@@ -136,11 +129,6 @@ namespace UnityEngine
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
 		{
 			return From(SN.Quaternion.Slerp(a.N, b.N, Mathf.Clamp01(t)));
-		}
-
-		public static Quaternion LookRotation(Vector3 forward)
-		{
-			return LookRotation(forward, Vector3.up);
 		}
 
 		// The rotation whose forward (+z) is the given direction and whose up leans to upwards.
@@ -202,11 +190,6 @@ namespace UnityEngine
 		{
 			return min + (float)random.NextDouble() * (max - min);
 		}
-
-		public static int Range(int min, int max)
-		{
-			return max <= min ? min : random.Next(min, max);
-		}
 	}
 
 	public struct Color
@@ -248,7 +231,5 @@ namespace UnityEngine
 		{
 			return px >= x && px < x + width && py >= y && py < y + height;
 		}
-
-		public override string ToString() { return "(x:" + x + ", y:" + y + ", width:" + width + ", height:" + height + ")"; }
 	}
 }

@@ -73,10 +73,6 @@ namespace UnityEngine
 
 		public string tag { get; set; } = "Untagged";
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name) : this(name, true)
 		{
 		}
@@ -147,11 +143,6 @@ namespace UnityEngine
 			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		}
 
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			SendMessage(methodName, null, options);
-		}
-
 		public void SendMessage(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			bool received = false;
@@ -186,8 +177,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return owner.transform; } }
 
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
-
 		public AudioSource audio { get { return owner.audio; } }
 
 		public Animation animation { get { return owner.animation; } }
@@ -195,11 +184,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return owner.GetComponent<T>();
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			owner.SendMessage(methodName, value, options);
 		}
 	}
 

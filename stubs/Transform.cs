@@ -58,11 +58,6 @@ namespace UnityEngine
 			return children.ToList().GetEnumerator();
 		}
 
-		public void LookAt(Transform target)
-		{
-			LookAt(target.position, Vector3.up);
-		}
-
 		public void LookAt(Transform target, Vector3 worldUp)
 		{
 			LookAt(target.position, worldUp);

@@ -128,7 +128,7 @@ public class PlayerTests : Scene
 		body.transform.parent = soldier.transform;
 		body.transform.rotation = Quaternion.Euler(0, 45, 0);
 		Engine.Frame(0.1f);
-		soldier.SendMessage("HitByBullet", null, SendMessageOptions.RequireReceiver);
+		soldier.gameObject.SendMessage("HitByBullet");
 		var rag = GameObject.Find("Soldier_rag(Clone)");
 		Assert.False(body.activeSelf);
 		Assert.Equal(new Vector3(5, 0, 5), rag.transform.position);
