@@ -144,28 +144,29 @@ public class EnemyTests : Scene
 		Assert.Equal(new[] { 1, 2, 3, 1, 2 }, visited.Take(5));
 	}
 
-	float ShooterFires<B, S>(float distance, float first) where B : MonoBehaviour, new() where S : MonoBehaviour, new()
+	// The enemy B with its gun S and the player at that point: the speed of the first bullet,
+	// which comes no sooner than first; 0 when none comes.
+	float FirstShot<B, S>(Vector3 player, float first) where B : MonoBehaviour, new() where S : MonoBehaviour, new()
 	{
 		Engine.Reset();
 		Fired.all.Clear();
 		Add<score>("Score");
-		Obj("Player", "Player", x: -distance);
-		var soldier = Enemy<B>();
-		Wire(soldier.gameObject.AddComponent<S>());
+		Obj("Player", "Player").transform.position = player;
+		Wire(Enemy<B>().gameObject.AddComponent<S>());
 		Run(first - 0.1f);
 		Assert.Empty(Shots());
 		Run(0.2f);
-		Assert.Equal(1, Copies("Muzzle"));
-		return Speeds().Single();
+		Assert.Equal(Shots().Length, Copies("Muzzle"));
+		return Speeds().DefaultIfEmpty(0f).Single();
 	}
 
 	[Fact]
 	public void SoldiersShootersFireAtTheirSoldiersTarget()
 	{
-		Assert.Equal(48f, ShooterFires<jComandoBehaviour3, jComandoSoot3>(50, 2f), 3);
+		Assert.Equal(48f, FirstShot<jComandoBehaviour3, jComandoSoot3>(new Vector3(-50, 0, 0), 2f));
 		Assert.Equal(new Vector3(-48, 0, 0), Shots()[0].velocity);
-		Assert.Equal(48f, ShooterFires<JComandoBehavior4, jComandoSoot4>(50, 4f), 3);
-		Assert.Equal(48f, ShooterFires<flamebehaviour2, jComandoShoot2>(50, 4f), 3);
+		Assert.Equal(48f, FirstShot<JComandoBehavior4, jComandoSoot4>(new Vector3(-50, 0, 0), 4f));
+		Assert.Equal(48f, FirstShot<flamebehaviour2, jComandoShoot2>(new Vector3(-50, 0, 0), 4f));
 	}
 
 	[Fact]
@@ -173,16 +174,7 @@ public class EnemyTests : Scene
 	{
 		foreach (var (distance, speed) in new[] { (88f, 0f), (80f, 75f), (65f, 55f), (50f, 48f), (30f, 25f), (10f, 10f) })
 		{
-			Engine.Reset();
-			Fired.all.Clear();
-			Add<score>("Score");
-			Obj("Player", "Player", x: -distance);
-			var soldier = Enemy<jComandoBehaviour3>();
-			Wire(soldier.gameObject.AddComponent<jComandoSoot3>());
-			Run(1.9f);
-			Assert.Empty(Shots());
-			Run(0.2f);
-			Assert.Equal(speed, Speeds().DefaultIfEmpty(0f).Single(), 3);
+			Assert.Equal(speed, FirstShot<jComandoBehaviour3, jComandoSoot3>(new Vector3(-distance, 0, 0), 2f));
 		}
 	}
 
@@ -260,16 +252,7 @@ public class EnemyTests : Scene
 	{
 		foreach (var (distance, speed, first) in new[] { (90f, 0f, 3f), (80f, 73f, 3f), (70f, 0f, 3f), (65f, 55f, 3f), (45f, 48f, 1.5f), (20f, 25f, 1.5f), (4f, 0f, 3f) })
 		{
-			Engine.Reset();
-			Fired.all.Clear();
-			Add<score>("Score");
-			Obj("Player", "Player", z: distance);
-			var tank = Enemy<Level2TankBehaviour>();
-			Wire(tank.gameObject.AddComponent<Level2TankShoot>());
-			Run(first - 0.1f);
-			Assert.Empty(Shots());
-			Run(0.2f);
-			Assert.Equal(speed, Speeds().DefaultIfEmpty(0f).Single(), 3);
+			Assert.Equal(speed, FirstShot<Level2TankBehaviour, Level2TankShoot>(new Vector3(0, 0, distance), first));
 		}
 	}
 
@@ -410,17 +393,9 @@ public class EnemyTests : Scene
 	{
 		foreach (var (distance, speed, first) in new[] { (100f, 0f, 3f), (65f, 55f, 1.5f), (50f, 48f, 1.5f), (20f, 25f, 1.5f), (4f, 0f, 3f) })
 		{
-			Engine.Reset();
-			Fired.all.Clear();
-			Obj("Player", "Player", z: -distance);
-			var car = Enemy<carcontrol5>();
-			Wire(car.gameObject.AddComponent<carshoot5>());
-			Run(first - 0.1f);
+			Assert.Equal(speed, FirstShot<carcontrol5, carshoot5>(new Vector3(0, 0, -distance), first));
 			Assert.Equal(distance < 70, carcontrol5.isfiring1);
-			Assert.Equal(distance < 70 ? -1f : 1f, car.transform.forward.z);
-			Assert.Empty(Shots());
-			Run(0.2f);
-			Assert.Equal(speed, Speeds().DefaultIfEmpty(0f).Single(), 3);
+			Assert.Equal(distance < 70 ? -1f : 1f, GameObject.Find("Enemy").transform.forward.z);
 		}
 	}
 
