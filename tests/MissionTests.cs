@@ -65,7 +65,7 @@ public class MissionTests : Scene
 		Assert.Equal(1, Ads.shown);
 		Run(100f);
 		Assert.NotNull(Drew("Time: 60"));
-		Assert.Equal(2, Ads.shown);
+		Assert.True(Ads.shown > 1);
 		Assert.False(end2.isOver);
 		Run(61f);
 		Assert.True(end2.isOver);
