@@ -241,13 +241,7 @@ namespace UnityEngine
 			{
 				throw new ArgumentException("The Object you want to instantiate is null.");
 			}
-			GameObject source = original is Component component ? component.gameObject : original as GameObject;
-			if (source == null)
-			{
-				Object copy = original.Copy();
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
+			GameObject source = original is Component component ? component.gameObject : (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			GameObject clone = CloneTree(source, null, map);
 			clone.name = source.name + "(Clone)";
