@@ -87,7 +87,8 @@ public class PauseGame : MonoBehaviour
 			GameObject.Find("CF-FPP").GetComponent<TouchController>().enabled = false;
 			GameObject.Find("Score").gameObject.GetComponent<score>().enabled = false;
 			GameObject.Find("PictureHit").GetComponent<PictureHit>().enabled = false;
-			GameObject.Find("Time").gameObject.GetComponent<time>().enabled = false;
+			if(Application.loadedLevel == 1 || Application.loadedLevel == 2 || Application.loadedLevel == 3 || Application.loadedLevel == 4 || Application.loadedLevel == 5 || Application.loadedLevel == 6 || Application.loadedLevel == 7 || Application.loadedLevel == 8)
+				GameObject.Find("Time").gameObject.GetComponent<time>().enabled = false;
 			GameObject.Find("Health").gameObject.GetComponent<health>().enabled = false;
 			Camera.main.GetComponent<AudioSource>().mute = true;
 		}	
@@ -363,7 +364,8 @@ public class PauseGame : MonoBehaviour
 				GameObject.Find("Score").gameObject.GetComponent<score>().enabled = true;
 				GameObject.Find("CF-FPP").GetComponent<TouchController>().enabled = true;
 				GameObject.Find("PictureHit").GetComponent<PictureHit>().enabled = true;
-				GameObject.Find("Time").gameObject.GetComponent<time>().enabled = true;
+				if(Application.loadedLevel == 1 || Application.loadedLevel == 2 || Application.loadedLevel == 3 || Application.loadedLevel == 4 || Application.loadedLevel == 5 || Application.loadedLevel == 6 || Application.loadedLevel == 7 || Application.loadedLevel == 8)
+					GameObject.Find("Time").gameObject.GetComponent<time>().enabled = true;
 				GameObject.Find("Health").gameObject.GetComponent<health>().enabled = true;
 				nopressed = false;
 				Camera.main.GetComponent<AudioSource>().mute = false;

@@ -101,7 +101,8 @@ public class leveldescription : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// Runs every frame after acceptance, so these components are forced on constantly.
+		// Runs once after acceptance, then turns this briefing off so pause and game over can
+		// disable these components again.
 		if (isokay) 
 		{
 			Time.timeScale = 1;
@@ -109,6 +110,7 @@ public class leveldescription : MonoBehaviour {
 			GameObject.Find ("Health").GetComponent<health>().enabled = true;
 			GameObject.Find ("CF-FPP").GetComponent<TouchController>().enabled = true;
 			GameObject.Find("Score").GetComponent<score>().enabled = true;
+			enabled = false;
 		}
 	}
 }

@@ -48,8 +48,14 @@ public class leveldescription3 : MonoBehaviour {
 		timer -= Time.deltaTime;
 		if (isokay || timer <= 0)
 		{
-			// Scripts disabled in OnGUI are left off by this class.
+			// Restores time and the scripts disabled in OnGUI once, then turns this briefing off.
 			Time.timeScale = 1;
+			GameObject.Find("Pause & Quit").GetComponent<PauseGame>().enabled = true;
+			GameObject.Find ("Health").GetComponent<health>().enabled = true;
+			GameObject.Find ("CF-FPP").GetComponent<TouchController>().enabled = true;
+			GameObject.Find("Score").GetComponent<score>().enabled = true;
+			GameObject.Find ("Time").GetComponent<time> ().enabled = true;
+			enabled = false;
 		}
 	}
 }

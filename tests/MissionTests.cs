@@ -162,6 +162,18 @@ public class MissionTests : Scene
 		Engine.Frame(0.1f);
 		Click(R(16));
 		Assert.True(Engine.QuitAsked);
+
+		// Scenes 9 to 14 hold no "Time" object.
+		Engine.Reset();
+		Mission(13);
+		Object.Destroy(Clock.gameObject);
+		Engine.Press(KeyCode.Escape);
+		Engine.Frame(0.1f);
+		Assert.False(Bar.enabled);
+		Assert.True(CameraAudio.mute);
+		Click(R(17));
+		Assert.True(Bar.enabled && Controls.enabled);
+		Assert.False(CameraAudio.mute);
 	}
 
 	[Fact]
@@ -181,6 +193,9 @@ public class MissionTests : Scene
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Pause.enabled && Bar.enabled && Controls.enabled && Score.enabled);
 		Assert.DoesNotContain(Engine.Drawn, d => d.Text.StartsWith("Destroy"));
+		Click(R(12));
+		Engine.Frame(0.1f);
+		Assert.Null(Drew("Score:0"));
 	}
 
 	[Fact]
@@ -192,22 +207,27 @@ public class MissionTests : Scene
 		third.okay = R(5);
 		Run(29.5f);
 		Assert.False(Clock.enabled || Score.enabled);
-		Assert.False(second.isokay || third.isokay);
+		Assert.Contains(Engine.Drawn, d => d.Text.StartsWith("Enemies Ships"));
 		Run(1f);
-		Assert.True(third.isokay);
-		Assert.False(second.isokay);
+		Assert.DoesNotContain(Engine.Drawn, d => d.Text.StartsWith("Enemies Ships"));
+		Assert.Contains(Engine.Drawn, d => d.Text.StartsWith("In this Mission"));
 		Run(10f);
-		Assert.True(second.isokay);
+		Assert.DoesNotContain(Engine.Drawn, d => d.Text.StartsWith("In this Mission"));
+		Assert.True(Pause.enabled && Bar.enabled && Controls.enabled && Score.enabled && Clock.enabled);
 
 		Engine.Reset();
 		Mission(8);
-		second = Add<leveldescription2>("Briefing2");
-		second.okay = R(5);
+		third = Add<leveldescription3>("Briefing3");
+		third.okay = R(5);
 		Engine.Frame(0.1f);
-		Assert.Contains(Engine.Drawn, d => d.Text.StartsWith("In this Mission"));
+		Assert.Contains(Engine.Drawn, d => d.Text.StartsWith("Enemies Ships"));
 		Click(R(5));
 		Engine.Frame(0.1f);
-		Assert.DoesNotContain(Engine.Drawn, d => d.Text.StartsWith("In this Mission"));
+		Assert.DoesNotContain(Engine.Drawn, d => d.Text.StartsWith("Enemies Ships"));
+		Assert.True(Pause.enabled && Bar.enabled && Controls.enabled && Score.enabled && Clock.enabled);
+		Click(R(12));
+		Engine.Frame(0.1f);
+		Assert.Null(Drew("Score:0"));
 	}
 
 	[Fact]
