@@ -64,6 +64,7 @@ public class BaseDestroy : MonoBehaviour
                     Instantiate(explosion, point.transform.position, point.transform.rotation);
                     lvlDone.IsVisible = true;
                         finised = true;
+                        emptyscript.empty = true;
                     Destroy(gameObject, 1.5f);
                     Destroy(one, 1.5f);
                     Destroy(two, 1.5f);

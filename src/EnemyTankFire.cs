@@ -13,10 +13,9 @@ public class EnemyTankFire : MonoBehaviour {
 	public GameObject wall;
 	
 	/// <summary>
-	/// count is static, so every enemy tank shares it. Hits on different tanks add up, and a third
-	/// hit on any tank destroys that one.
+	/// Player rockets that hit this tank; its third hit destroys it.
 	/// </summary>
-	public static int count;
+	public int count;
 	
 	public static bool destroyed;
 
@@ -25,8 +24,6 @@ BoxCollider col;
 	void Start () {
 		player_tank = GameObject.Find("Model_Vehicles_Tank");
 		count = 0;
-		// Each tank's Start resets the shared counter, so a tank spawning mid-mission erases
-		// earlier hits.
 		destroyed = true;
 		
 	}

@@ -60,6 +60,7 @@ public bool togglegamescore;
 		// The soldier patrols only while unhit and while the player is more than 80 units away.
 		if(firstshoot == 0 && distance4 > 80)
 		{
+			isfiring = false;
 			if(movepoint == 1)
 			{
 				animation.Play("Walking");

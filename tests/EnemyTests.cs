@@ -103,6 +103,9 @@ public class EnemyTests : Scene
 		Assert.True(firing(), typeof(T).Name);
 		Assert.True(animation.IsPlaying(fire));
 		Assert.Equal(new Vector3(-1, 0, 0), soldier.transform.forward);
+		Target.transform.position = soldier.transform.position + new Vector3(-range - 3, 0, 0);
+		Engine.Frame(0.1f);
+		Assert.False(firing(), typeof(T).Name);
 		Hit(soldier, 1);
 		Run(removal - 0.2f);
 		Assert.True(animation.IsPlaying(die));
@@ -267,19 +270,22 @@ public class EnemyTests : Scene
 		Obj("Model_Vehicles_Tank", x: 10, z: 10);
 		var tank = Enemy<EnemyTankFire>("tanenemy");
 		tank.point = Obj("muzzle point");
+		var other = Enemy<EnemyTankFire>();
 		Engine.Frame(0.1f);
 		tank.Fire();
 		Assert.Equal(new Vector3(1, 0, 1).normalized, GameObject.Find("missle(Clone)").transform.forward);
 		var rocket = Obj("rocket", "player_rocket");
 		rocket.AddComponent<BoxCollider>();
+		// Each tank counts only its own hits.
+		Engine.Collide(other.gameObject, rocket);
 		Engine.Collide(tank.gameObject, rocket);
 		Engine.Trigger(tank.gameObject, rocket);
 		Engine.Frame(0.1f);
-		Assert.True(tank != null);
+		Assert.True(tank != null && other != null);
 		Assert.False(walls[0].enabled);
 		Engine.Collide(tank.gameObject, rocket);
 		Engine.Frame(0.1f);
-		Assert.True(tank == null);
+		Assert.True(tank == null && other != null);
 		Assert.True(walls.All(w => w.enabled));
 	}
 
@@ -295,6 +301,8 @@ public class EnemyTests : Scene
 		target.three = linked[2];
 		target.prim = linked[3];
 		target.lvlDone = levelDone;
+		var controls = new dfControl[] { Add<dfPanel>("Left Thumbstick"), Add<dfPanel>("Right Trackpad"), Add<dfButton>("tankFire"), Add<dfButton>("pausebtn") };
+		Add<emptyscript>("empty");
 		var rocket = Obj("rocket", "player_rocket");
 		Engine.Collide(target.gameObject, rocket);
 		Engine.Collide(target.gameObject, rocket);
@@ -305,6 +313,7 @@ public class EnemyTests : Scene
 		Assert.Equal(1, Copies("explosion"));
 		Run(1.4f);
 		Assert.True(target != null);
+		Assert.True(controls.All(c => !c.IsVisible));
 		Run(0.2f);
 		Assert.True(target == null && linked.All(o => o == null));
 	}
