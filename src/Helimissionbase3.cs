@@ -42,16 +42,16 @@ public class Helimissionbase3 : MonoBehaviour {
 			// orientation rather than aiming at the player.
 			transform.rotation = Quaternion.Slerp(transform.rotation, player.transform.rotation, Time.deltaTime);
 		}
-		// Instantiate repeats each frame until Destroy takes effect after 2 seconds; the flag
-		// awards the 1700 points once.
+		// Destroy takes effect after 2 seconds; the flag spawns the explosion and awards the 1700
+		// points once.
 		if(firstshoot >= 12)
 			{
 
 				
-				GameObject a = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
 				Destroy(gameObject, 2);
 				if(togglegamescore == true)
 				{
+					GameObject a = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
 					Debug.Log ("Score is increased");
 					scorer.GetComponent<score>().GameScore += 1700;
 					scorer.GetComponent<score>().count ++;

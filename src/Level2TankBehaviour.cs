@@ -58,10 +58,10 @@ public class Level2TankBehaviour : MonoBehaviour {
 		if(firstshoot >= 15)
 		{
 			isfiring1 = false;
-			GameObject a = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
 			Destroy(gameObject, 2);
 			if(togglegamescore == true)
 			{
+				GameObject a = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
 				scorer.GetComponent<score>().GameScore += 100;
 				scorer.GetComponent<score>().count ++;
 				togglegamescore = false;

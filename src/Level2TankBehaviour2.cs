@@ -51,15 +51,15 @@ public class Level2TankBehaviour2 : MonoBehaviour {
 			isfiring1 = true;
 			transform.LookAt(player.transform.position);
 		}
-		// The fifteenth hit spawns the explosion each frame until removal after 2 seconds; the
+		// The fifteenth hit spawns the explosion once and removes the tank after 2 seconds; the
 		// flag awards 100 points once.
 		if(firstshoot >= 15)
 		{
 			isfiring1 = false;
-			GameObject a = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
 			Destroy(gameObject, 2);
 			if(togglegamescore == true)
 			{
+				GameObject a = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
 				scorer.GetComponent<score>().GameScore += 100;
 				scorer.GetComponent<score>().count ++;
 				togglegamescore = false;

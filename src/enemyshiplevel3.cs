@@ -62,14 +62,13 @@ public class enemyshiplevel3 : MonoBehaviour {
             }
             else if (firstshoot >= 12.0f)
             {
-                // From the 12th hit on, this runs every frame until removal, so a bullet is
-                // spawned each frame for about 2 seconds.
-                GameObject clone = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
+                // From the 12th hit on, this runs every frame until removal about 2 seconds later.
                 Destroy(gameObject, 2.0f);
-                // Destroy is called again every frame, so this flag keeps the score and count
-                // increase to one per ship.
+                // Destroy is called again every frame, so this flag keeps the explosion and the
+                // score and count increase to one per ship.
                 if (togglegamescore)
                 {
+                    GameObject clone = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
                     Debug.Log("Score is increased");
                     scorer.GetComponent<score>().GameScore += 100;
                     scorer.GetComponent<score>().count += 1;
@@ -91,11 +90,11 @@ public class enemyshiplevel3 : MonoBehaviour {
             {
                
 
-                GameObject clone = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
                 Destroy(gameObject, 2.0f);
                 
                 if (togglegamescore)
                 {
+                    GameObject clone = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
                     Debug.Log("Score is increased");
                     scorer.GetComponent<score>().GameScore += 1500;
                     scorer.GetComponent<score>().count += 1;

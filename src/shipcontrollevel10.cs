@@ -64,10 +64,10 @@ public class shipcontrollevel10 : MonoBehaviour {
 		}else if(firstshoot >= 10){
 			
 			isfiring = false;
-			Instantiate(Muzzle1 , poin.transform.position , transform.rotation);
 			gameObject.GetComponent<BoxCollider>().enabled = false;
 			Destroy(gameObject , 5.0f);
 			if(togglegamescore){
+				Instantiate(Muzzle1 , poin.transform.position , transform.rotation);
 				scorer.GetComponent<score>().GameScore += 100;
 				scorer.GetComponent<score>().count ++;
 				togglegamescore = false;

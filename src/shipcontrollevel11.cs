@@ -61,12 +61,11 @@ public class shipcontrollevel11 : MonoBehaviour {
 		}else if(firstshoot >= 10){
 			
 			isfiring = false;
-			Instantiate(Muzzle1 , poin.transform.position , transform.rotation);
 			gameObject.GetComponent<BoxCollider>().enabled = false;
-			// Muzzle1 keeps spawning every frame until this delay ends.
 			Destroy(gameObject , 1.5f);
-			// togglegamescore adds the 100 points and the kill count only once.
+			// togglegamescore spawns Muzzle1 and adds the 100 points and the kill count only once.
 			if(togglegamescore){
+				Instantiate(Muzzle1 , poin.transform.position , transform.rotation);
 				scorer.GetComponent<score>().GameScore += 100;
 				scorer.GetComponent<score>().count ++;
 				togglegamescore = false;

@@ -41,11 +41,11 @@ public class shipmissionbase4 : MonoBehaviour {
 			}
 		
 			else if (firstshoot >= 12){
-				// The effect spawns every frame during the 2 s before removal. The 1700 points are
-				// added only once.
-				GameObject bullet2 =  Instantiate(bullet , point.transform.position , transform.rotation) as GameObject;
+				// The ship is removed 2 s later. The effect and the 1700 points are added only
+				// once.
 				Destroy(gameObject, 2.0f);
 				if(togglegamescore){
+					GameObject bullet2 =  Instantiate(bullet , point.transform.position , transform.rotation) as GameObject;
 					Debug.Log ("Score is increased");
 					scorer.GetComponent<score>().GameScore += 1700;
 					scorer.GetComponent<score>().count ++;

@@ -55,11 +55,10 @@ public class shipoflinecontrol : MonoBehaviour {
 			isfiring = true;
 		}else if(firstshoot >= 10){
 			// The collider stays on here, so hits keep counting during the 1.5 s before removal.
-			// Muzzle1 spawns every frame in that time.
-			Instantiate(Muzzle1,poin.transform.position , transform.rotation);
 			isfiring = false;
 			Destroy(gameObject , 1.5f);
 			if(togglegamescore){
+				Instantiate(Muzzle1,poin.transform.position , transform.rotation);
 				scorer.GetComponent<score>().GameScore += 100;
 				scorer.GetComponent<score>().count ++;
 				togglegamescore = false;

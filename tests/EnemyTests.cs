@@ -223,7 +223,7 @@ public class EnemyTests : Scene
 		Assert.Equal(0, Copies("bullet"));
 		Hit(tank, 1);
 		Run(1.8f);
-		Assert.True(Copies("bullet") > 0);
+		Assert.Equal(1, Copies("bullet"));
 		Assert.Equal(100, Scorer.GameScore);
 		Run(0.4f);
 		Assert.True(tank == null);
@@ -247,6 +247,7 @@ public class EnemyTests : Scene
 		Hit(second, 14);
 		Run(2.1f);
 		Assert.True(second == null);
+		Assert.Equal(1, Copies("bullet"));
 		Assert.Equal(100, Scorer.GameScore);
 	}
 
@@ -341,7 +342,7 @@ public class EnemyTests : Scene
 		Hit(ship, 1);
 		Run(removal - 0.2f);
 		Assert.Equal(100, Scorer.GameScore);
-		Assert.True(Copies("Muzzle1") > 0);
+		Assert.Equal(1, Copies("Muzzle1"));
 		Run(0.4f);
 		Assert.True(ship == null, typeof(C).Name);
 	}
@@ -381,7 +382,7 @@ public class EnemyTests : Scene
 			Hit(ship, 1);
 			Run(1.9f);
 			Assert.Equal(points, Scorer.GameScore);
-			Assert.Equal(points > 0, Copies("bullet") > 0);
+			Assert.Equal(points > 0 ? 1 : 0, Copies("bullet"));
 			Run(0.3f);
 			Assert.Equal(points == 0, ship != null);
 		}
