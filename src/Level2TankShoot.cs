@@ -85,9 +85,9 @@ public class Level2TankShoot : MonoBehaviour {
 			}	
 		}
 		
-		// These bands ignore isfiring1. While it is true, the matching band above also decrements
-		// timer in the same frame, so a 4-second reload drains in about 2 seconds.
-		if(Level2TankBehaviour.distance1 > 70 && Level2TankBehaviour.distance1 < 85)
+		// These bands repeat the ones above, so the matching band above also decrements timer in
+		// the same frame, and a 4-second reload drains in about 2 seconds.
+		if(Level2TankBehaviour.isfiring1 == true && Level2TankBehaviour.distance1 > 70 && Level2TankBehaviour.distance1 < 85)
 		{
 			speed = 73;
 			
@@ -102,7 +102,7 @@ public class Level2TankShoot : MonoBehaviour {
 				timer = 4f;
 			}	
 		}
-		if(Level2TankBehaviour.distance1 > 60 && Level2TankBehaviour.distance1 < 70)
+		if(Level2TankBehaviour.isfiring1 == true && Level2TankBehaviour.distance1 > 60 && Level2TankBehaviour.distance1 < 70)
 		{
 			speed = 55;
 			
@@ -118,7 +118,7 @@ public class Level2TankShoot : MonoBehaviour {
 			}	
 		}
 		
-		if(Level2TankBehaviour.distance1 >= 40f && Level2TankBehaviour.distance1 <= 60f)
+		if(Level2TankBehaviour.isfiring1 == true && Level2TankBehaviour.distance1 >= 40f && Level2TankBehaviour.distance1 <= 60f)
 		{
 			speed = 48;
 			
@@ -134,7 +134,7 @@ public class Level2TankShoot : MonoBehaviour {
 			}	
 		}
 		
-		if(Level2TankBehaviour.distance1 > 5 && Level2TankBehaviour.distance1 < 40)
+		if(Level2TankBehaviour.isfiring1 == true && Level2TankBehaviour.distance1 > 5 && Level2TankBehaviour.distance1 < 40)
 		{
 			speed = 25;
 			

@@ -52,8 +52,8 @@ public class Level2Tankshoot2 : MonoBehaviour {
 			}	
 		}
 		
-		// These bands ignore isfiring1. When it is true, the timer is decremented twice per frame.
-		if(Level2TankBehaviour2.distance1 >= 40f && Level2TankBehaviour2.distance1 <= 60f)
+		// These bands repeat the ones above, so the timer is decremented twice per frame.
+		if(Level2TankBehaviour2.isfiring1 == true && Level2TankBehaviour2.distance1 >= 40f && Level2TankBehaviour2.distance1 <= 60f)
 		{
 			speed = 48;
 			
@@ -69,7 +69,7 @@ public class Level2Tankshoot2 : MonoBehaviour {
 			}	
 		}
 		
-		if(Level2TankBehaviour2.distance1 > 5 && Level2TankBehaviour2.distance1 < 40)
+		if(Level2TankBehaviour2.isfiring1 == true && Level2TankBehaviour2.distance1 > 5 && Level2TankBehaviour2.distance1 < 40)
 		{
 			speed = 25;
 			

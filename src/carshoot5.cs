@@ -86,8 +86,8 @@ public class carshoot5 : MonoBehaviour {
 		}
 		
 		
-		// These three bands test only distance1, so they run whether isfiring1 is set or not.
-		if( carcontrol5.distance1 > 60 && carcontrol5.distance1 < 70  )
+		// These three bands repeat the ones above, so the timer is decremented twice per frame.
+		if(carcontrol5.isfiring1 && carcontrol5.distance1 > 60 && carcontrol5.distance1 < 70  )
 		{
 		
 			speed=55.0f;
@@ -107,7 +107,7 @@ public class carshoot5 : MonoBehaviour {
 		
 		
 		
-		if( carcontrol5.distance1 >= 40 && carcontrol5.distance1 <= 60 )
+		if(carcontrol5.isfiring1 && carcontrol5.distance1 >= 40 && carcontrol5.distance1 <= 60 )
 		{
 			speed=48.0f;
 			timer-=Time.deltaTime;
@@ -124,7 +124,7 @@ public class carshoot5 : MonoBehaviour {
 		}
 			
 		
-		if( carcontrol5.distance1 > 5 && carcontrol5.distance1 < 40  )
+		if(carcontrol5.isfiring1 && carcontrol5.distance1 > 5 && carcontrol5.distance1 < 40  )
 		{
 			speed=25.0f;
 			timer-=Time.deltaTime;

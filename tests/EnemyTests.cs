@@ -218,7 +218,12 @@ public class EnemyTests : Scene
 		Assert.Empty(Shots());
 		Run(0.2f);
 		Assert.Equal(new[] { 48f }, Speeds());
-		Hit(tank, 14);
+		// After a hit it fires beyond 50 too.
+		Hit(tank, 1);
+		Target.transform.position = new Vector3(0, 0, 80);
+		Run(2.1f);
+		Assert.Equal(new[] { 48f, 73f }, Speeds());
+		Hit(tank, 13);
 		Engine.Frame(0.1f);
 		Assert.Equal(0, Copies("bullet"));
 		Hit(tank, 1);
@@ -254,7 +259,7 @@ public class EnemyTests : Scene
 	[Fact]
 	public void TankBulletSpeedFollowsTheRangeBand()
 	{
-		foreach (var (distance, speed, first) in new[] { (90f, 0f, 3f), (80f, 73f, 3f), (70f, 0f, 3f), (65f, 55f, 3f), (45f, 48f, 1.5f), (20f, 25f, 1.5f), (4f, 0f, 3f) })
+		foreach (var (distance, speed, first) in new[] { (90f, 0f, 3f), (80f, 0f, 3f), (70f, 0f, 3f), (65f, 0f, 3f), (45f, 48f, 1.5f), (20f, 25f, 1.5f), (4f, 0f, 3f) })
 		{
 			Assert.Equal(speed, FirstShot<Level2TankBehaviour, Level2TankShoot>(new Vector3(0, 0, distance), first));
 		}
