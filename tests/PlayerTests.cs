@@ -142,10 +142,10 @@ public class PlayerTests : Scene
 		var dust = Add<destroyDust>("dust");
 		var body = Add<RemoveBody>("body");
 		var crate = Add<destroyer>("crate");
-		Engine.Collide(crate.gameObject, Obj("Player"));
+		Engine.Collide(crate.gameObject, Obj("rock"));
 		Engine.Frame(0.1f);
 		Assert.True(crate != null);
-		Engine.Collide(crate.gameObject, Obj("player"));
+		Engine.Collide(crate.gameObject, Obj("Player"));
 		Run(2.4f);
 		Assert.True(crate == null);
 		Assert.True(shell != null);
