@@ -18,9 +18,9 @@ public class Bullet_Hit : MonoBehaviour {
 	/// Replaces the visible soldier with a ragdoll placed at the soldier's position and rotation.
 	/// </summary>
 	void HitByBullet(){
-		rag.transform.position =chr.transform.position;
-		rag.transform.rotation =chr.transform.rotation;
-		Instantiate(rag);
+		GameObject body = Instantiate(rag) as GameObject;
+		body.transform.position =chr.transform.position;
+		body.transform.rotation =chr.transform.rotation;
 		chr.SetActive (false);
 	}
 }

@@ -46,8 +46,8 @@ public class HealthManager1 : MonoBehaviour {
 		{
 			healthGUI.GetComponent<health>().logoBGR.width = health;
 			Time.timeScale = 1;
-			// The shot sound object stays active until 2.4 seconds have counted down, then is
-			// hidden and the count restarts.
+			// The shot sound object stays active for 2.4 seconds after the last hit, then is hidden
+			// and the count restarts.
 			times -= Time.deltaTime;
 			if(times <= 0)
 			{
@@ -75,12 +75,14 @@ public class HealthManager1 : MonoBehaviour {
 			// this block.
 			health = health-25.9f;
 			screm1.SetActive(true);
+			times = 2.4f;
 		}
 				if(Application.loadedLevel == 14)
 		{
 			// On level 14 a hit costs 35, so seven hits take 227 below zero.
 			health = health-35;
 			screm1.SetActive(true);
+			times = 2.4f;
 		}
 	}
 	

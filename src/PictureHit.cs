@@ -55,14 +55,18 @@ public class PictureHit : MonoBehaviour
 		{
 			alert.SetActive(false);
 		}
+		
+		// The flash counts down here, once per frame, as OnGUI can run several times per frame.
+		if(destoryBullet1.ishit == true)
+		{
+			timer -= Time.deltaTime;
+		}
 	}
 	
 	void  OnGUI ()
 	{
 		if(destoryBullet1.ishit == true)
 		{
-			// OnGUI can run several times per frame, so the flash can end sooner than one second.
-			timer -= Time.deltaTime;
 			GUI.Box(hitR, string.Empty, hitstyle);
 			
 			if(timer <= 0)
