@@ -214,6 +214,9 @@ public class MissionTests : Scene
 		Run(10f);
 		Assert.DoesNotContain(Engine.Drawn, d => d.Text.StartsWith("In this Mission"));
 		Assert.True(Pause.enabled && Bar.enabled && Controls.enabled && Score.enabled && Clock.enabled);
+		Click(R(12));
+		Engine.Frame(0.1f);
+		Assert.Null(Drew("Score:0"));
 
 		Engine.Reset();
 		Mission(8);
