@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using UnityEngine;
-
 public class HealthManager1 : MonoBehaviour {
 	public float health;
 	private GameObject healthGUI;
