@@ -29,7 +29,7 @@ public class Helimissionbase3 : MonoBehaviour {
 	/// </summary>
 	void HitByBullet(){
 		firstshoot += 1;		
-			GameObject b = Instantiate(bullet1, point1.transform.position, transform.rotation) as GameObject;
+			Instantiate(bullet1, point1.transform.position, transform.rotation);
 	}
  	// Update is called once per frame
 	void Update () {
@@ -51,7 +51,7 @@ public class Helimissionbase3 : MonoBehaviour {
 				Destroy(gameObject, 2);
 				if(togglegamescore == true)
 				{
-					GameObject a = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
+					Instantiate(bullet, point.transform.position, transform.rotation);
 					Debug.Log ("Score is increased");
 					scorer.GetComponent<score>().GameScore += 1700;
 					scorer.GetComponent<score>().count ++;

@@ -61,7 +61,7 @@ public class Level2TankBehaviour : MonoBehaviour {
 			Destroy(gameObject, 2);
 			if(togglegamescore == true)
 			{
-				GameObject a = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
+				Instantiate(bullet, point.transform.position, transform.rotation);
 				scorer.GetComponent<score>().GameScore += 100;
 				scorer.GetComponent<score>().count ++;
 				togglegamescore = false;

@@ -32,7 +32,7 @@ public class enemyshiplevel3 : MonoBehaviour {
 	void  HitByBullet  ()
 	{
 		firstshoot++;
-		GameObject clone1= Instantiate(bullet1, point1.transform.position, transform.rotation) as GameObject;
+		Instantiate(bullet1, point1.transform.position, transform.rotation);
 		
 		
 		
@@ -68,7 +68,7 @@ public class enemyshiplevel3 : MonoBehaviour {
                 // score and count increase to one per ship.
                 if (togglegamescore)
                 {
-                    GameObject clone = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
+                    Instantiate(bullet, point.transform.position, transform.rotation);
                     Debug.Log("Score is increased");
                     scorer.GetComponent<score>().GameScore += 100;
                     scorer.GetComponent<score>().count += 1;
@@ -94,7 +94,7 @@ public class enemyshiplevel3 : MonoBehaviour {
                 
                 if (togglegamescore)
                 {
-                    GameObject clone = Instantiate(bullet, point.transform.position, transform.rotation) as GameObject;
+                    Instantiate(bullet, point.transform.position, transform.rotation);
                     Debug.Log("Score is increased");
                     scorer.GetComponent<score>().GameScore += 1500;
                     scorer.GetComponent<score>().count += 1;

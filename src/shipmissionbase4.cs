@@ -26,7 +26,7 @@ public class shipmissionbase4 : MonoBehaviour {
 	
 	void HitByBullet(){
 		firstshoot ++;
-		GameObject bullet3 =  Instantiate(bullet1 , point1.transform.position , transform.rotation) as GameObject;
+		Instantiate(bullet1 , point1.transform.position , transform.rotation);
 		
 	}
 	// Update is called once per frame
@@ -45,7 +45,7 @@ public class shipmissionbase4 : MonoBehaviour {
 				// once.
 				Destroy(gameObject, 2.0f);
 				if(togglegamescore){
-					GameObject bullet2 =  Instantiate(bullet , point.transform.position , transform.rotation) as GameObject;
+					Instantiate(bullet , point.transform.position , transform.rotation);
 					Debug.Log ("Score is increased");
 					scorer.GetComponent<score>().GameScore += 1700;
 					scorer.GetComponent<score>().count ++;

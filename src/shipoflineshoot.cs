@@ -43,11 +43,11 @@ public class shipoflineshoot : MonoBehaviour {
 				bullet4.velocity = transform.TransformDirection (new Vector3 (0, 0, speed));
 				bullet5.velocity = transform.TransformDirection (new Vector3 (0, 0, speed));
 				// One flash per bullet origin. The order of point2 and point3 does not matter.
-				GameObject Muzzle1 =  Instantiate(Muzzle ,point.transform.position , transform.rotation)as GameObject;
-				GameObject Muzzle2 =  Instantiate(Muzzle ,point1.transform.position , transform.rotation)as GameObject;
-				GameObject Muzzle3 =  Instantiate(Muzzle ,point3.transform.position , transform.rotation)as GameObject;
-				GameObject Muzzle4 =  Instantiate(Muzzle ,point2.transform.position , transform.rotation)as GameObject;
-				GameObject Muzzle5 =  Instantiate(Muzzle ,point4.transform.position , transform.rotation)as GameObject;
+				Instantiate(Muzzle ,point.transform.position , transform.rotation);
+				Instantiate(Muzzle ,point1.transform.position , transform.rotation);
+				Instantiate(Muzzle ,point3.transform.position , transform.rotation);
+				Instantiate(Muzzle ,point2.transform.position , transform.rotation);
+				Instantiate(Muzzle ,point4.transform.position , transform.rotation);
 						timer = 5.0f;
 		
 

@@ -45,11 +45,11 @@ public class shipshoootlevel10 : MonoBehaviour {
 				bullet5.velocity = transform.TransformDirection (new Vector3 (0, 0, speed));
 				
 				
-				GameObject Muzzle1 =  Instantiate(Muzzle ,point.transform.position , transform.rotation)as GameObject;
-				GameObject Muzzle2 =  Instantiate(Muzzle ,point1.transform.position , transform.rotation)as GameObject;
-				GameObject Muzzle3 =  Instantiate(Muzzle ,point3.transform.position , transform.rotation)as GameObject;
-				GameObject Muzzle4 =  Instantiate(Muzzle ,point2.transform.position , transform.rotation)as GameObject;
-				GameObject Muzzle5 =  Instantiate(Muzzle ,point4.transform.position , transform.rotation)as GameObject;
+				Instantiate(Muzzle ,point.transform.position , transform.rotation);
+				Instantiate(Muzzle ,point1.transform.position , transform.rotation);
+				Instantiate(Muzzle ,point3.transform.position , transform.rotation);
+				Instantiate(Muzzle ,point2.transform.position , transform.rotation);
+				Instantiate(Muzzle ,point4.transform.position , transform.rotation);
 						timer = 5.0f;
 		
 

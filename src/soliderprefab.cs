@@ -58,14 +58,14 @@ public class soliderprefab : MonoBehaviour {
 				if(timer <= 0){
 					Rigidbody bullet1 =  Instantiate(bullet ,point.transform.position , transform.rotation) as Rigidbody;
 					bullet1.velocity = transform.TransformDirection (new Vector3 (0, 0, speed));
-					GameObject Muzzle1 =  Instantiate(Muzzle ,point.transform.position , transform.rotation)as GameObject;
+					Instantiate(Muzzle ,point.transform.position , transform.rotation);
 					timer = 1.0f;
 				}
 		
 	}
 	else if(firstshoot >= 2 && distance1<20)
 	{
-				 GameObject ga1 = Instantiate(ga, point.transform.position , transform.rotation)as GameObject;
+				 Instantiate(ga, point.transform.position , transform.rotation);
      
 		Destroy(gameObject);
 		
